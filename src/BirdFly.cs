@@ -19,8 +19,8 @@ public class BirdFly : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		timer += Time.deltaTime; // 累加每帧经过的时间
 		if (GameManager._intence.GameState == GameManager.GAMESTATE_RUNNING) {//游戏开始
+			timer += Time.deltaTime; // 累加每帧经过的时间
 			birdcd.attachedRigidbody.useGravity = true;
 			Vector3 like = rb.velocity;//目前的速度
 			Rigidbody crb = rb.GetComponent<Rigidbody>();

@@ -31,7 +31,7 @@ public class GameTests
 	[Fact]
 	public void BirdFallsFlapsAndStepsItsWings()
 	{
-		Run("click", "wait 4");
+		Run("wait 60", "click", "wait 4");
 		Assert.Equal(1f / 3, Bird.GetComponent<Renderer>().material.offset.x);
 		Run("wait 30");
 		Assert.True(Bird.velocity.y < 0);
