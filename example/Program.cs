@@ -56,7 +56,7 @@ public static class Program
 
 	private static void Click(Button button)
 	{
-		if (OverMenu._intance.gameObject.activeSelf) {
+		if (OverMenu._instance.gameObject.activeSelf) {
 			button.onClick.Invoke();
 		}
 	}
@@ -84,10 +84,10 @@ public static class Program
 				target?.SendMessage("OnCollisionEnter", new Collision());
 				break;
 			case "restart":
-				Click(OverMenu._intance.RestartBtn);
+				Click(OverMenu._instance.RestartBtn);
 				break;
 			case "quit":
-				Click(OverMenu._intance.GetComponent<QuitScript>().quitBtn);
+				Click(OverMenu._instance.GetComponent<QuitScript>().quitBtn);
 				break;
 			default:
 				Console.WriteLine("commands: click, wait N, enter/exit/hit A B, restart, quit");
@@ -101,12 +101,12 @@ public static class Program
 
 	private static void Draw()
 	{
-		GameManager game = GameManager._intence;
+		GameManager game = GameManager._instance;
 		Rigidbody bird = Find("Bird").GetComponent<Rigidbody>(), camera = Find("Camera").GetComponent<Rigidbody>();
-		Console.WriteLine($"{new[] { "MENU", "RUNNING", "END" }[game.GameState]} score {game.score} speed {AddScore._intance.speed:F2} | bird {bird.transform.position} v {bird.velocity}"
+		Console.WriteLine($"{new[] { "MENU", "RUNNING", "END" }[game.GameState]} score {game.score} speed {AddScore._instance.speed:F2} | bird {bird.transform.position} v {bird.velocity}"
 			+ $" gravity {bird.useGravity} offset {bird.GetComponent<Renderer>().material.offset.x:F2} | camera {camera.transform.position} v {camera.velocity}"
 			+ $" | background {game.firstBg.position.x} | pipes {Find("Pipe1").transform.position.y:F2} {Find("Pipe2").transform.position.y:F2}"
-			+ $" | menus{(GameMenu._intance.gameObject.activeSelf ? " start" : "")}{(OverMenu._intance.gameObject.activeSelf ? " game-over" : "")}");
+			+ $" | menus{(GameMenu._instance.gameObject.activeSelf ? " start" : "")}{(OverMenu._instance.gameObject.activeSelf ? " game-over" : "")}");
 		Engine.Draw();
 	}
 }

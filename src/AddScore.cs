@@ -3,10 +3,10 @@ using UnityEngine;
 public class AddScore : MonoBehaviour
 {
 	public int hard;
-	public static AddScore _intance;
+	public static AddScore _instance;
 	public float speed = 3f;
 	private void Awake(){
-		_intance = this;
+		_instance = this;
 	}
 	/// <summary>
 	/// Scores when the Player-tagged bird leaves this trigger, which plays this object's
@@ -16,7 +16,7 @@ public class AddScore : MonoBehaviour
 	{
 		// 当小鸟飞出 “检测分数的物体” 后，就加1分。
 		if (other.tag == "Player") {
-			GameManager._intence.score++; 
+			GameManager._instance.score++; 
 			AudioSource source = GetComponent<AudioSource>();
 			source.Play(); 
 			// The counter resets on its first increment, so the speed rises by 0.1 for every point
@@ -29,6 +29,6 @@ public class AddScore : MonoBehaviour
 		}
 	}
 	private void OnGUI() {
-		GUILayout.Label("得 分 : " + GameManager._intence.score);
+		GUILayout.Label("得 分 : " + GameManager._instance.score);
 	}
 }

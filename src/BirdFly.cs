@@ -19,14 +19,14 @@ public class BirdFly : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (GameManager._intence.GameState == GameManager.GAMESTATE_RUNNING) {//游戏开始
+		if (GameManager._instance.GameState == GameManager.GAMESTATE_RUNNING) {//游戏开始
 			timer += Time.deltaTime; // 累加每帧经过的时间
 			birdcd.attachedRigidbody.useGravity = true;
 			Vector3 like = rb.velocity;//目前的速度
 			Rigidbody crb = rb.GetComponent<Rigidbody>();
 			// Horizontal speed comes from AddScore, so it grows with the score while the vertical
 			// velocity is kept.
-			rb.velocity = new Vector3(AddScore._intance.speed, like.y, like.z);
+			rb.velocity = new Vector3(AddScore._instance.speed, like.y, like.z);
 
 			// Steps the animation at frameNumber frames per second. Subtracting the interval keeps
 			// any leftover time.
@@ -49,7 +49,7 @@ public class BirdFly : MonoBehaviour
 				AudioSource source = GetComponent<AudioSource>();
 				source.Play();
 			}
-		}else if(GameManager._intence.GameState == GameManager.GAMESTATE_END){//游戏结束
+		}else if(GameManager._instance.GameState == GameManager.GAMESTATE_END){//游戏结束
 			// On game end, gravity is turned off and velocity zeroed so the bird stays where it
 			// hit, on the first frame.
 			birdcd.attachedRigidbody.useGravity = false;

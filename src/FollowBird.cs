@@ -14,10 +14,10 @@ public class FollowBird : MonoBehaviour
 	void Update()
 	{
 		// Moves at the same speed as the bird, so the camera keeps pace as the speed rises.
-		if (GameManager._intence.GameState == GameManager.GAMESTATE_RUNNING) {
-			cameraSpeed = AddScore._intance.speed;
+		if (GameManager._instance.GameState == GameManager.GAMESTATE_RUNNING) {
+			cameraSpeed = AddScore._instance.speed;
 			Crb.velocity = new Vector3 (cameraSpeed, 0, 0);
-		}else if(GameManager._intence.GameState == GameManager.GAMESTATE_END){//游戏结束
+		}else if(GameManager._instance.GameState == GameManager.GAMESTATE_END){//游戏结束
 			Crb.velocity = new Vector3 (0, 0, 0);
 		}
 	}

@@ -8,23 +8,23 @@ public class GameManager : MonoBehaviour
 	public static int GAMESTATE_MENU = 0;
 	public static int GAMESTATE_RUNNING = 1;
 	public static int GAMESTATE_END = 2;
-	public static GameManager _intence;
+	public static GameManager _instance;
 	public Transform firstBg;
 	public int GameState = GAMESTATE_MENU;
 	public int score;
 
 	private void Awake(){
-		_intence = this;
+		_instance = this;
 	}
 	private void Update(){
 		// A click in the menu state starts the run and hides the start menu.
 		if (GameState == GAMESTATE_MENU && Input.GetMouseButtonDown(0)) {
 			GameState = GAMESTATE_RUNNING;
-			GameMenu._intance.gameObject.SetActive (false);
+			GameMenu._instance.gameObject.SetActive (false);
 		}
 		// Runs every frame in the end state, so the game-over menu stays shown.
 		if (GameState == GAMESTATE_END) {
-			OverMenu._intance.gameObject.SetActive (true);
+			OverMenu._instance.gameObject.SetActive (true);
 		}
 	}
 }

@@ -3,9 +3,9 @@ using UnityEngine.UI;
 
 public class GameMenu : MonoBehaviour
 {
-	public static GameMenu _intance;
+	public static GameMenu _instance;
 	private void Awake(){
-		_intance = this;
+		_instance = this;
 		// The start menu is shown whenever the scene loads.
 		gameObject.SetActive (true);
 	}

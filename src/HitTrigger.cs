@@ -8,7 +8,7 @@ public class HitTrigger : MonoBehaviour
 		AudioSource source = GetComponent<AudioSource>();
 		source.Play(); 
 		// Any collision ends the run.
-		GameManager._intence.GameState = GameManager.GAMESTATE_END;
+		GameManager._instance.GameState = GameManager.GAMESTATE_END;
 	}
 
 }

@@ -8,7 +8,7 @@ using static Program;
 public class GameTests
 {
 	private readonly StringWriter output = new StringWriter();
-	private static GameManager Game => GameManager._intence;
+	private static GameManager Game => GameManager._instance;
 	private static Rigidbody Bird => Find("Bird").GetComponent<Rigidbody>();
 
 	public GameTests()
@@ -22,10 +22,10 @@ public class GameTests
 	[Fact]
 	public void AClickInTheStartMenuStartsTheRun()
 	{
-		Assert.True(GameMenu._intance.gameObject.activeSelf);
+		Assert.True(GameMenu._instance.gameObject.activeSelf);
 		Run("click");
 		Assert.Equal(GameManager.GAMESTATE_RUNNING, Game.GameState);
-		Assert.False(GameMenu._intance.gameObject.activeSelf);
+		Assert.False(GameMenu._instance.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -54,7 +54,7 @@ public class GameTests
 	{
 		Run("click", "exit Score Pipe1", "exit Score Bird", "exit Score Bird");
 		Assert.Equal(2, Game.score);
-		Assert.Equal(3.2f, AddScore._intance.speed, 3);
+		Assert.Equal(3.2f, AddScore._instance.speed, 3);
 		Assert.Contains("sound: Score", output.ToString());
 		Assert.EndsWith("得 分 : 2" + Environment.NewLine, output.ToString());
 	}
@@ -83,7 +83,7 @@ public class GameTests
 		Run("click", "wait 10");
 		Assert.Contains("sound: Pipe2", output.ToString());
 		Assert.Equal(GameManager.GAMESTATE_END, Game.GameState);
-		Assert.True(OverMenu._intance.gameObject.activeSelf);
+		Assert.True(OverMenu._instance.gameObject.activeSelf);
 		Assert.False(Bird.useGravity);
 		Assert.Equal(position, Bird.transform.position);
 		Assert.Equal(0, Bird.GetComponent<Renderer>().material.offset.x);
@@ -98,8 +98,8 @@ public class GameTests
 		Run("hit Pipe1 Bird", "restart");
 		Assert.Equal(GameManager.GAMESTATE_MENU, Game.GameState);
 		Assert.Equal(0, Game.score);
-		Assert.Equal(3f, AddScore._intance.speed);
-		Assert.True(GameMenu._intance.gameObject.activeSelf);
+		Assert.Equal(3f, AddScore._instance.speed);
+		Assert.True(GameMenu._instance.gameObject.activeSelf);
 		Assert.NotEqual(height, Find("Pipe1").transform.position.y);
 	}
 
