@@ -23,7 +23,6 @@ public class BirdFly : MonoBehaviour
 			timer += Time.deltaTime; // 累加每帧经过的时间
 			birdcd.attachedRigidbody.useGravity = true;
 			Vector3 like = rb.velocity;//目前的速度
-			Rigidbody crb = rb.GetComponent<Rigidbody>();
 			// Horizontal speed comes from AddScore, so it grows with the score while the vertical
 			// velocity is kept.
 			rb.velocity = new Vector3(AddScore._instance.speed, like.y, like.z);
@@ -53,8 +52,6 @@ public class BirdFly : MonoBehaviour
 			// On game end, gravity is turned off and velocity zeroed so the bird stays where it
 			// hit, on the first frame.
 			birdcd.attachedRigidbody.useGravity = false;
-			Vector3 now = rb.velocity;
-			Rigidbody crb = rb.GetComponent<Rigidbody>();
 			rb.velocity = new Vector3(0,0,0);
 			rend.material.SetTextureOffset("_MainTex", new Vector2(0,0));
 		}
