@@ -22,10 +22,10 @@ public class BirdFly : MonoBehaviour
 		if (GameManager._instance.GameState == GameManager.GAMESTATE_RUNNING) {//游戏开始
 			timer += Time.deltaTime; // 累加每帧经过的时间
 			birdcd.attachedRigidbody.useGravity = true;
-			Vector3 like = rb.velocity;//目前的速度
+			Vector3 velocity = rb.velocity;//目前的速度
 			// Horizontal speed comes from AddScore, so it grows with the score while the vertical
 			// velocity is kept.
-			rb.velocity = new Vector3(AddScore._instance.speed, like.y, like.z);
+			rb.velocity = new Vector3(AddScore._instance.speed, velocity.y, velocity.z);
 
 			// Steps the animation at frameNumber frames per second. Subtracting the interval keeps
 			// any leftover time.

@@ -15,7 +15,7 @@ public class Pipes : MonoBehaviour
 	/// </summary>
 	public void RandomGenerateposition() {
 		// Gives a random height between -3 and 2, once, when the pipe starts.
-		float newpo = Random.Range(2.0f,-3.0f);
-		transform.localPosition = new Vector3(transform.localPosition.x,newpo,transform.localPosition.z); //位置替换
+		float height = Random.Range(2.0f,-3.0f);
+		transform.localPosition = new Vector3(transform.localPosition.x,height,transform.localPosition.z); //位置替换
 		}
 	}
