@@ -17,5 +17,5 @@ public class Pipes : MonoBehaviour
 		// Gives a random height between -3 and 2, once, when the pipe starts.
 		float height = Random.Range(2.0f,-3.0f);
 		transform.localPosition = new Vector3(transform.localPosition.x,height,transform.localPosition.z); //位置替换
-		}
 	}
+}
